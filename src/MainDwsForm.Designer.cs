@@ -84,7 +84,6 @@ namespace DWS_Lite
             btnRestoreSystem, btnDisableOffice2016Telemetry, RemoveAllOldFirewallRules, DeleteApps});
             flowLayoutPanelUtilities.Dock = DockStyle.Fill;
             flowLayoutPanelUtilities.FlowDirection = FlowDirection.TopDown;
-            flowLayoutPanelUtilities.WrapContents = false;
 
             btnDeleteAllWindows10Apps.AutoSize = true;
             btnDeleteAllWindows10Apps.Name = "btnDeleteAllWindows10Apps";
@@ -116,6 +115,7 @@ namespace DWS_Lite
 
             checkedListBoxApps.CheckOnClick = true;
             checkedListBoxApps.Dock = DockStyle.Fill;
+            checkedListBoxApps.IntegralHeight = false;
             checkedListBoxApps.Name = "checkedListBoxApps";
 
             labelInfoDeleteMetroApps.Dock = DockStyle.Bottom;
@@ -140,7 +140,7 @@ namespace DWS_Lite
             labelAbout.Name = "labelAbout";
             labelAbout.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 
-            ClientSize = new System.Drawing.Size(560, 480);
+            ClientSize = new System.Drawing.Size(640, 480);
             Controls.Add(tabControlMain);
             ResumeLayout(false);
 
