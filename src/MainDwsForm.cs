@@ -93,9 +93,10 @@ namespace DWS_Lite
 
         private void Log(string text)
         {
-            lock (logLock) File.AppendAllText(logPath, text + Environment.NewLine);
-            if (InvokeRequired) BeginInvoke(new Action(() => textBoxLogs.AppendText(text + Environment.NewLine)));
-            else textBoxLogs.AppendText(text + Environment.NewLine);
+            string line = text + Environment.NewLine;
+            lock (logLock) File.AppendAllText(logPath, line);
+            if (InvokeRequired) BeginInvoke(new Action(() => textBoxLogs.AppendText(line)));
+            else textBoxLogs.AppendText(line);
         }
 
         private void RunTool(string fileName, string arguments, bool wait = true)
