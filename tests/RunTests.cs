@@ -52,7 +52,8 @@ namespace DWS_Lite.Tests
                 Assert.True(hosts.Checked && !gwx.Checked && controls.All(control => !control.Enabled));
                 Desktop.Find<CheckBox>(form, "btnProfessionalMode").Checked = true;
                 Assert.True(controls.All(control => control.Enabled));
-                gwx.Checked = !(hosts.Checked = false);
+                hosts.Checked = false;
+                gwx.Checked = true;
                 Desktop.Find<CheckBox>(form, "btnProfessionalMode").Checked = false;
                 Assert.True(hosts.Checked && !gwx.Checked && controls.All(control => !control.Enabled));
             }
